@@ -19,10 +19,13 @@ namespace TimeTextSquare
       Console.CursorVisible = false;
 
       //Windows
-      Console.WindowWidth = 15;
-      // The grid rows are 15 characters wide, and the six letter rows plus the bar row fit this
-      // height.
-      Console.WindowHeight = 8;
+      if (OperatingSystem.IsWindows ())
+      {
+        Console.WindowWidth = 15;
+        // The grid rows are 15 characters wide, and the six letter rows plus the bar row fit this
+        // height.
+        Console.WindowHeight = 8;
+      }
 
       clock.Time = DateTime.Now;
 
