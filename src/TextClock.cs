@@ -157,14 +157,14 @@ namespace TimeTextSquare
       }
 
       string lastRow = clockText[clockText.Length - 1];
-      const int secondsInHour = 60 * 5;
+      const int secondsInStep = 60 * 5;
       // This gives the seconds into the current five-minute step, from 0 to 299.
-      int minute = Time.Minute - (int)Math.Floor (Time.Minute / 5d) * 5;
-      minute *= 60;
-      minute += Time.Second;
+      int secondsIntoStep = Time.Minute - (int)Math.Floor (Time.Minute / 5d) * 5;
+      secondsIntoStep *= 60;
+      secondsIntoStep += Time.Second;
       // Each bar character stands for 300 / 15 = 20 seconds, so 2:30 into the step gives 150 / 20
       // = 7.5, which rounds to 8 lit characters. At 299 seconds it rounds to all 15.
-      int progress = (int)Math.Round ((double)minute / (double)(secondsInHour / lastRow.Length),
+      int progress = (int)Math.Round ((double)secondsIntoStep / (double)(secondsInStep / lastRow.Length),
         MidpointRounding.AwayFromZero);
 
       Console.ForegroundColor = Colour1;
