@@ -164,7 +164,7 @@ namespace TimeTextSquare
       secondsIntoStep += Time.Second;
       // Each bar character stands for 300 / 15 = 20 seconds, so 2:30 into the step gives 150 / 20
       // = 7.5, which rounds to 8 lit characters. At 299 seconds it rounds to all 15.
-      int progress = (int)Math.Round ((double)secondsIntoStep / (double)(secondsInStep / lastRow.Length),
+      int progress = (int)Math.Round ((double)secondsIntoStep / (secondsInStep / lastRow.Length),
         MidpointRounding.AwayFromZero);
 
       Console.ForegroundColor = Colour1;
